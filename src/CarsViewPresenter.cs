@@ -405,9 +405,8 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
     /// </summary>
     public void BonusStart()
     {
-        // A ticket is taken before IsOK is checked, so a ticket can be spent even when the bonus
-        // game does not start.
-        if (PlayerManager.Instance.GetTickets(1) && ViewComponent.bonus.IsOK)
+        // IsOK is checked first, so a ticket is taken only when the bonus game can start.
+        if (ViewComponent.bonus.IsOK && PlayerManager.Instance.GetTickets(1))
         {
             ViewComponent.bonus.StartBonusGame();
             UpdateTickets();
