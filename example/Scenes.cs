@@ -17,6 +17,7 @@ public static class Scenes
 
     public static void Build(Scene scene, LoadSceneMode mode)
     {
+        Console.WriteLine("scene: " + scene.name);
         if (scene.name == "Garage")
         {
             BuildGarage();
@@ -39,7 +40,7 @@ public static class Scenes
             + " Cars:CarsView{CarPos !ui{btnBack btnNext btnNextCar btnPreCar btnGetFreeCoins btnGetFreeTicket btnRate btnShare"
             + " btnRank btnLevel btnSet btnTG btnBonus txtPlayerCoins txtPlayerTickets txtPlayerStars txtCarName imgLevel"
             + " imgCarInfo{txtMaxSpeed txtBrake txtMaxFuel txtAcc imgSpeed imgBrake imgFuel imgAcc}"
-            + " !objLock{btnBuyCar txtCarCoin} objUnLocked{btnColor btnUp}"
+            + " !objLock{btnBuyCar txtCarCoin} objUnLocked btnColor btnUp"
             + " !imgUp{btnUpSpeed txtLevelSpeed txtCurrentSpeed txtNextSpeed txtSpeedUpCoins btnUpBrake txtLevelBrake txtCurrentBrake"
             + " txtNextBrake txtBrakeUpCoins btnUpFuel txtLevelFuel txtCurrentFuel txtNextFuel txtFuelUpCoins btnUpAcc txtLevelAcc"
             + " txtCurrentAcc txtNextAcc txtAccUpCoins}"
@@ -66,6 +67,10 @@ public static class Scenes
         for (int i = 1; i <= 10; i++)
         {
             Find<Image>("btnColor" + i).color = new Color(i / 10f, 1 - i / 10f, 0.5f);
+        }
+        foreach (Image star in Find<MapSelelct>("mapPrefab").stars)
+        {
+            star.color = Color.black;
         }
         Find<Text>("txtLoad").text = "Loading";
         Wake("BGM0");
@@ -222,7 +227,10 @@ public static class Scenes
         return found;
     }
 
-    static T Find<T>(string name)
+    /// <summary>
+    /// The first object of that name made by the last Make, inactive ones too.
+    /// </summary>
+    public static T Find<T>(string name)
     {
         return (T)(object)roots.SelectMany(r => Named(r, name, typeof(T))).First();
     }

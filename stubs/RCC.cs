@@ -1,5 +1,5 @@
 // A plain stand-in of the car physics asset's camera and car controller: they hold the mode and
-// the inputs that the game hands them; nothing drives or films a car here.
+// the inputs that the game hands them and log each change; nothing drives or films a car here.
 using UnityEngine;
 
 public class RCC_Camera : MonoBehaviour
@@ -12,7 +12,17 @@ public class RCC_Camera : MonoBehaviour
     }
 
     public static RCC_Camera Instance;
-    public CameraMode cameraMode;
+    CameraMode mode;
+
+    public CameraMode cameraMode
+    {
+        get { return mode; }
+        set
+        {
+            mode = value;
+            Debug.Log("RCC_Camera.cameraMode " + value);
+        }
+    }
 
     void Awake()
     {
@@ -23,6 +33,27 @@ public class RCC_Camera : MonoBehaviour
 public class RCC_CarControllerV3 : MonoBehaviour
 {
     public AudioSource engineSoundOn;
-    public float steerInput;
-    public float brakeInput;
+    float steer;
+    float brake;
+
+    public float steerInput
+    {
+        get { return steer; }
+        set { steer = Changed("steerInput", steer, value); }
+    }
+
+    public float brakeInput
+    {
+        get { return brake; }
+        set { brake = Changed("brakeInput", brake, value); }
+    }
+
+    static float Changed(string input, float before, float value)
+    {
+        if (before != value)
+        {
+            Debug.Log("RCC_CarControllerV3." + input + " " + value);
+        }
+        return value;
+    }
 }

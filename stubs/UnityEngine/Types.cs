@@ -97,7 +97,20 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static bool fullScreen;
+        static bool full;
+
+        /// <summary>
+        /// There is no screen here: a change is logged.
+        /// </summary>
+        public static bool fullScreen
+        {
+            get { return full; }
+            set
+            {
+                full = value;
+                Debug.Log("Screen.fullScreen " + value);
+            }
+        }
     }
 
     public static class Application
