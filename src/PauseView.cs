@@ -1,19 +1,12 @@
 using UnityEngine;
-using UnityEngine.UI;
 
-public class PauseView : ViewMono
+public class PauseView : SettingsView
 {
     public GameObject Load;
-    public Slider musicSlider, soundSlider;
-    public Dropdown dropCamera, dropControl;
 
     protected override void Awake()
     {
         base.Awake();
-        dropCamera.onValueChanged.AddListener(delegate (int value) { OnSendMessage(ViewEvent.CameraChange, value); });
-        dropControl.onValueChanged.AddListener(delegate (int value) { OnSendMessage(ViewEvent.ControlChange, value); });
-        musicSlider.onValueChanged.AddListener(delegate (float value) { OnSendMessage(ViewEvent.MusicVolueChange, value); });
-        soundSlider.onValueChanged.AddListener(delegate (float value) { OnSendMessage(ViewEvent.SoundVolueChange, value); });
         gameObject.AddComponent<PauseViewPresenter>();
     }
 
@@ -34,12 +27,6 @@ public class PauseView : ViewMono
             case "btnResume":
                 OnSendMessage(ViewEvent.Resume, null);
                 break;
-            case "btnSound":
-                OnSendMessage(ViewEvent.Sound, null);
-                break;
-            case "btnBlur":
-                OnSendMessage(ViewEvent.Blur, null);
-                break;
             case "btnSet":
                 OnSendMessage(ViewEvent.Set, null);
                 break;
@@ -54,16 +41,6 @@ public class PauseView : ViewMono
                 break;
         }
         return true;
-    }
-
-    public void UpdateSound(string label)
-    {
-        TextDict["txtSound"].text = label;
-    }
-
-    public void UpdateBulr(string label)
-    {
-        TextDict["txtBlur"].text = label;
     }
 
     public void ShowSet(float music, float sound)

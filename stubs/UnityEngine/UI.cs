@@ -75,24 +75,21 @@ namespace UnityEngine.UI
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
     }
 
-    public class Dropdown : Behaviour
+    /// <summary>
+    /// What Dropdown and Slider share: setting a different value raises onValueChanged, as in
+    /// Unity.
+    /// </summary>
+    public class ValueControl<T, TEvent> : Behaviour where TEvent : UnityEvent<T>, new()
     {
-        public class DropdownEvent : UnityEvent<int>
-        {
-        }
+        T current;
+        public TEvent onValueChanged = new TEvent();
 
-        int current;
-        public DropdownEvent onValueChanged = new DropdownEvent();
-
-        /// <summary>
-        /// Setting a different value raises onValueChanged, as in Unity.
-        /// </summary>
-        public int value
+        public T value
         {
             get { return current; }
             set
             {
-                if (current != value)
+                if (!EqualityComparer<T>.Default.Equals(current, value))
                 {
                     current = value;
                     onValueChanged.Invoke(value);
@@ -101,29 +98,17 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Slider : Behaviour
+    public class Dropdown : ValueControl<int, Dropdown.DropdownEvent>
+    {
+        public class DropdownEvent : UnityEvent<int>
+        {
+        }
+    }
+
+    public class Slider : ValueControl<float, Slider.SliderEvent>
     {
         public class SliderEvent : UnityEvent<float>
         {
-        }
-
-        float current;
-        public SliderEvent onValueChanged = new SliderEvent();
-
-        /// <summary>
-        /// Setting a different value raises onValueChanged, as in Unity.
-        /// </summary>
-        public float value
-        {
-            get { return current; }
-            set
-            {
-                if (current != value)
-                {
-                    current = value;
-                    onValueChanged.Invoke(value);
-                }
-            }
         }
     }
 }
