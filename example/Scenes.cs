@@ -37,6 +37,7 @@ public static class Scenes
         }
         Make("GameMgr:GameMgr GameContext:GameContext UIAnimation:UIAnimation"
             + " SoundManager:SoundManager{musicAudioCSource:AudioSource effectAudioSource:AudioSource}"
+            + " Menu:MenuView{!ui{btnExit btnMore btnNext btnRate btnShare btnRank btnLevel btnSet btnGetFreeCoins btnGame1}}"
             + " Cars:CarsView{CarPos !ui{btnBack btnNext btnNextCar btnPreCar btnGetFreeCoins btnGetFreeTicket btnRate btnShare"
             + " btnRank btnLevel btnSet btnTG btnBonus txtPlayerCoins txtPlayerTickets txtPlayerStars txtCarName imgLevel"
             + " imgCarInfo{txtMaxSpeed txtBrake txtMaxFuel txtAcc imgSpeed imgBrake imgFuel imgAcc}"
@@ -47,7 +48,6 @@ public static class Scenes
             + " !imgColor{" + Numbered("btnColor", 1, 10) + " btnApplyColor}"
             + " !imgSign{" + Numbered("!btnSign", 0, 3) + Numbered("txtSign", 0, 3) + Numbered("!imgGetSign", 0, 3) + " btnSignClose}"
             + " !imgBonus{bonus:Bonus{txtBonus} txtTickets btnBonusStart btnBonusBack}}}"
-            + " Menu:MenuView{!ui{btnExit btnMore btnNext btnRate btnShare btnRank btnLevel btnSet btnGetFreeCoins btnGame1}}"
             + " Map:MapView{!ui{txtPlayerCoins txtPlayerTickets txtPlayerStars btnBack btnGetFreeCoins btnGetFreeTicket"
             + " imgSelectLevel{" + levels + "}"
             + " !imgSelectMap{mapContent{!mapPrefab:Button:MapSelelct{img:Image mapName:Text modeName:Text stars:Image stars:Image"
