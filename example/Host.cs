@@ -44,7 +44,8 @@ public static class Host
         }
         if (words[0] == "wait" && words.Length == 2)
         {
-            for (float t = 0; t < float.Parse(words[1], CultureInfo.InvariantCulture); t += Frame)
+            float seconds = float.Parse(words[1], CultureInfo.InvariantCulture);
+            for (float t = 0; t < seconds; t += Frame)
             {
                 MonoBehaviour.Step(Frame);
             }

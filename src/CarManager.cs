@@ -41,22 +41,12 @@ public class Car
     public int price;
     public CarLevel carLevel;
 
-    // Level-0 stats.
-    int speed;
-    int brake;
-    int fuel;
-    int acc;
-
     public Car(int id)
     {
         this.id = id;
         name = GameData.carNames[id];
         carLevel = (CarLevel)id;
         price = GameData.cars[id, 0];
-        speed = GameData.cars[id, 1];
-        brake = GameData.cars[id, 2];
-        fuel = GameData.cars[id, 3];
-        acc = GameData.cars[id, 4];
     }
 
     public Color color
@@ -76,32 +66,33 @@ public class Car
     public int FuelLevel { get { return PreviewLabs.PlayerPrefs.GetInt(Key("FuelLevel"), 0); } set { PreviewLabs.PlayerPrefs.SetInt(Key("FuelLevel"), value); } }
     public int AccLevel { get { return PreviewLabs.PlayerPrefs.GetInt(Key("AccLevel"), 0); } set { PreviewLabs.PlayerPrefs.SetInt(Key("AccLevel"), value); } }
 
-    public int CurrentMaxSpeed { get { return Stat(speed, SpeedLevel); } }
-    public int NextMaxSpeed { get { return Stat(speed, SpeedLevel + 1); } }
+    public int CurrentMaxSpeed { get { return Stat(1, SpeedLevel); } }
+    public int NextMaxSpeed { get { return Stat(1, SpeedLevel + 1); } }
     public bool SpeedMax { get { return SpeedLevel == 4; } }
     public int NextSpeedCoins { get { return GameData.maxspeed[SpeedLevel]; } }
 
-    public int CurrentBrake { get { return Stat(brake, BrakeLevel); } }
-    public int NextBrake { get { return Stat(brake, BrakeLevel + 1); } }
+    public int CurrentBrake { get { return Stat(2, BrakeLevel); } }
+    public int NextBrake { get { return Stat(2, BrakeLevel + 1); } }
     public bool BrakeMax { get { return BrakeLevel == 4; } }
     public int NextBrakeCoins { get { return GameData.brake[BrakeLevel]; } }
 
-    public int CurrentFuel { get { return Stat(fuel, FuelLevel); } }
-    public int NextFuel { get { return Stat(fuel, FuelLevel + 1); } }
+    public int CurrentFuel { get { return Stat(3, FuelLevel); } }
+    public int NextFuel { get { return Stat(3, FuelLevel + 1); } }
     public bool FuelMax { get { return FuelLevel == 4; } }
     public int NextFuelCoins { get { return GameData.fuel[FuelLevel]; } }
 
-    public int CurrentAcc { get { return Stat(acc, AccLevel); } }
-    public int NextAcc { get { return Stat(acc, AccLevel + 1); } }
+    public int CurrentAcc { get { return Stat(4, AccLevel); } }
+    public int NextAcc { get { return Stat(4, AccLevel + 1); } }
     public bool AccMax { get { return AccLevel == 4; } }
     public int NextAccCoins { get { return GameData.acc[AccLevel]; } }
 
     /// <summary>
-    /// Each level adds a tenth of the level-0 stat, rounded down.
+    /// The stat in that column of GameData.cars at the level: each level adds a tenth of the
+    /// level-0 stat, rounded down.
     /// </summary>
-    static int Stat(int baseStat, int level)
+    int Stat(int column, int level)
     {
-        return baseStat * (10 + level) / 10;
+        return GameData.cars[id, column] * (10 + level) / 10;
     }
 
     string Key(string part)

@@ -17,28 +17,38 @@ namespace PreviewLabs
             get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); }
         }
 
-        static string Get(string key)
+        /// <summary>
+        /// The saved values, read from the file on first use.
+        /// </summary>
+        static Dictionary<string, string> Values
         {
-            if (values == null)
+            get
             {
-                values = new Dictionary<string, string>();
-                if (File.Exists(FilePath))
+                if (values == null)
                 {
-                    foreach (string line in File.ReadAllLines(FilePath))
+                    values = new Dictionary<string, string>();
+                    if (File.Exists(FilePath))
                     {
-                        int tab = line.IndexOf('\t');
-                        values[line.Substring(0, tab)] = line.Substring(tab + 1);
+                        foreach (string line in File.ReadAllLines(FilePath))
+                        {
+                            int tab = line.IndexOf('\t');
+                            values[line.Substring(0, tab)] = line.Substring(tab + 1);
+                        }
                     }
                 }
+                return values;
             }
+        }
+
+        static string Get(string key)
+        {
             string value;
-            return values.TryGetValue(key, out value) ? value : null;
+            return Values.TryGetValue(key, out value) ? value : null;
         }
 
         static void Set(string key, string value)
         {
-            Get(key);
-            values[key] = value;
+            Values[key] = value;
             Save();
         }
 

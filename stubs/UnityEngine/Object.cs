@@ -2,7 +2,6 @@
 // objects and their names, game objects with components and a transform hierarchy, Instantiate
 // and Destroy. Every object made belongs to the one loaded scene until it is destroyed.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -81,24 +80,16 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            GameObject go = obj as GameObject;
-            if (go != null)
-            {
-                go.transform.SetParent(null);
-                go.DestroyTree();
-            }
-            else if (obj is Component)
-            {
-                Component component = (Component)obj;
-                component.gameObject.components.Remove(component);
-                component.destroyed = true;
-            }
+            // Only game objects are destroyed by the game's scripts.
+            GameObject go = (GameObject)obj;
+            go.transform.SetParent(null);
+            go.DestroyTree();
         }
 
         public static T[] FindObjectsOfType<T>() where T : Object
         {
             List<T> found = new List<T>();
-            foreach (GameObject go in GameObject.scene.ToArray())
+            foreach (GameObject go in GameObject.scene)
             {
                 if (go.activeInHierarchy)
                 {
@@ -169,14 +160,8 @@ namespace UnityEngine
 
         public T GetComponent<T>()
         {
-            foreach (Component component in components)
-            {
-                if (component is T)
-                {
-                    return (T)(object)component;
-                }
-            }
-            return default(T);
+            T[] found = GetComponents<T>();
+            return found.Length > 0 ? found[0] : default(T);
         }
 
         public T[] GetComponents<T>()
@@ -302,15 +287,11 @@ namespace UnityEngine
     public class Transform : Component
     {
         internal List<Transform> children = new List<Transform>();
-        Transform parentTransform;
 
         public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = Vector3.one;
 
-        public Transform parent
-        {
-            get { return parentTransform; }
-        }
+        public Transform parent { get; private set; }
 
         public void SetParent(Transform parent)
         {
@@ -322,11 +303,11 @@ namespace UnityEngine
         /// </summary>
         public void SetParent(Transform parent, bool worldPositionStays)
         {
-            if (parentTransform != null)
+            if (this.parent != null)
             {
-                parentTransform.children.Remove(this);
+                this.parent.children.Remove(this);
             }
-            parentTransform = parent;
+            this.parent = parent;
             if (parent != null)
             {
                 parent.children.Add(this);
