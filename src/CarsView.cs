@@ -562,8 +562,9 @@ public class CarsView:ViewMono {
                 h = last.Hour - now.Hour;
             }
             else {
-                // Same hour counts as a full 24 hours before the minute and second borrows.
-                h = 24;
+                // Same hour: a full 24 hours before the minute and second borrows when now is at or
+                // past last's clock time, else less than an hour is left.
+                h = now.TimeOfDay < last.TimeOfDay ? 0 : 24;
             }
             if (now.Minute > last.Minute) {
                 m = 60 - now.Minute + last.Minute;

@@ -46,15 +46,17 @@ public class RuleTests : GameTest
         Assert.Equal(playable, Pressable("btnStart"));
     }
 
-    [Fact]
-    public void SignInCountdownRunsToTheSameClockTimeAsTheLastClaim()
+    [Theory]
+    [InlineData(3600)]
+    [InlineData(86400 - 60)]
+    public void SignInCountdownRunsToTheSameClockTimeAsTheLastClaim(int secondsAgo)
     {
         Player.SignDay = 1;
-        SetSignTime(DateTime.Now.AddHours(-1));
+        SetSignTime(DateTime.Now.AddSeconds(-secondsAgo));
         Host.Start();
         Assert.False(Shows("btnSign1"));
-        Assert.InRange(Seconds(Shown("txtSign1")), 23 * 3600 - 3, 23 * 3600);
-        Assert.InRange(Seconds(Shown("txtSign2")), 47 * 3600 - 3, 47 * 3600);
+        Assert.InRange(Seconds(Shown("txtSign1")), 86400 - secondsAgo - 3, 86400 - secondsAgo);
+        Assert.InRange(Seconds(Shown("txtSign2")), 2 * 86400 - secondsAgo - 3, 2 * 86400 - secondsAgo);
     }
 
     [Fact]
