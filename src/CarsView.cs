@@ -405,8 +405,7 @@ public class CarsView:ViewMono {
         TextDict[txtBrake].text = car.CurrentBrake.ToString();
         TextDict[txtAcc].text = car.CurrentAcc.ToString();
 
-        // Shows the next level as Lv.(level+1); at max the level text is left as is and values
-        // read "Max".
+        // Shows the next level as Lv.(level+1); at max the level text and values read "Max".
         if(!car.SpeedMax)
         {
             TextDict[txtCurrentSpeed].text = car.CurrentMaxSpeed.ToString();
@@ -416,6 +415,7 @@ public class CarsView:ViewMono {
         }
         else
         {
+            TextDict[txtLevelSpeed].text = Max;
             TextDict[txtCurrentSpeed].text = Max;
             TextDict[txtNextSpeed].text = Max;           
             TextDict[txtSpeedUpCoins].text = Max;
@@ -429,6 +429,7 @@ public class CarsView:ViewMono {
         }
         else
         {
+            TextDict[txtLevelBrake].text = Max;
             TextDict[txtCurrentBrake].text = Max;
             TextDict[txtNextBrake].text = Max;
             TextDict[txtBrakeUpCoins].text = Max;
@@ -442,6 +443,7 @@ public class CarsView:ViewMono {
         }
         else
         {
+            TextDict[txtLevelFuel].text = Max;
             TextDict[txtCurrentFuel].text = Max;
             TextDict[txtNextFuel].text = Max;
             TextDict[txtFuelUpCoins].text = Max;
@@ -455,6 +457,7 @@ public class CarsView:ViewMono {
         }
         else
         {
+            TextDict[txtLevelAcc].text = Max;
             TextDict[txtCurrentAcc].text = Max;
             TextDict[txtNextAcc].text = Max;
             TextDict[txtAccUpCoins].text = Max;

@@ -487,9 +487,9 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
     }
 
     /// <summary>
-    /// Returns true when a new calendar day, month or year has begun since the last sign-in. l + r
-    /// is always 24, so on a later day of the same month the result also depends on minute and
-    /// second.
+    /// Returns true when a new month or year has begun since the last sign-in, or, on a later day
+    /// of the same month, a full 24 hours have passed: l + r counts the hours from the last
+    /// sign-in's hour to now, and at exactly 24 the minute and second decide.
     /// </summary>
     public bool CheckTime()
     {
@@ -506,7 +506,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
         }
         if (currentTime.Day > PlayerManager.Instance.player.Day)
         {
-            int l = 24 - currentTime.Hour;
+            int l = 24 * (currentTime.Day - PlayerManager.Instance.player.Day) - PlayerManager.Instance.player.Hour;
             int r = currentTime.Hour;
             if (l + r > 24)
             {
