@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections.Generic;
 
 public class CarsView:ViewMono {
 
@@ -619,8 +618,6 @@ public class CarsView:ViewMono {
             yield return new WaitForSeconds(1);            
         }
     }
-    static Dictionary<string, int> mt = new Dictionary<string, int>();
-
     private void ShowBonus(bool isShow)
     {        
         if (isShow) {

@@ -1,7 +1,7 @@
 using System;
 
 
-public class ShareViewPresenter : global::ViewPresenterMono<ShareViewPresenter, ShareView>
+public class ShareViewPresenter : ViewPresenterMono<ShareViewPresenter, ShareView>
 {
     private ShareView shareView;
     protected override void InitPanel()

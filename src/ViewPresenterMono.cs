@@ -17,7 +17,7 @@ public class ViewPresenterMono<T,T2>: MonoBehaviour where T2:ViewMono
         InitPanel();
     }
 
-    protected virtual void Execute(global::ViewEvent ve, object o)
+    protected virtual void Execute(ViewEvent ve, object o)
     {
        
     }
