@@ -168,7 +168,7 @@ public class CarsView:ViewMono {
                 if (ImgDict[imgBonus].gameObject.activeSelf) {
                     ImgDict[imgBonus].gameObject.SetActive(false);
                     CarPos.gameObject.SetActive(true);
-                } else if (ImgDict["imgColor"].gameObject.activeSelf)
+                } else if (ImgDict[imgColor].gameObject.activeSelf)
                 {
                     // ColorRest is sent before the colour panel is toggled closed, and the car
                     // info and unlocked panels hidden by btnColor are shown again.
@@ -349,12 +349,10 @@ public class CarsView:ViewMono {
         // The previous car is destroyed first so only one car model sits under CarPos.
         DestroyCar();
         // id indexes GameContext.gameContext.prefabs directly and must be in range.
-        GameObject go1 = Instantiate(GameContext.gameContext.prefabs[id]);
-        CurrCarObj = go1;
+        CurrCarObj = Instantiate(GameContext.gameContext.prefabs[id]);
 
-        Rigidbody rig = CurrCarObj.GetComponent<Rigidbody>();
         // Kinematic so the showroom car is not moved by physics.
-        rig.isKinematic = true;
+        CurrCarObj.GetComponent<Rigidbody>().isKinematic = true;
 
         // SetParent with worldPositionStays false, then reset scale and position, so the car sits
         // exactly at CarPos.
@@ -539,7 +537,7 @@ public class CarsView:ViewMono {
         }
         // With nothing claimed yet, the first reward is available at once.
         if (num == 0) {
-            ButtonDict["btnSign" + 0].gameObject.SetActive(true);
+            ButtonDict["btnSign0"].gameObject.SetActive(true);
         }
         CalculateTime(last,num);
     }

@@ -28,10 +28,9 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView>
                 UseFull((bool)o);
                 break;
             case ViewEvent.CameraChange:
-                bool flag = (bool)o;
                 // Only a true payload switches the camera, so the release event is ignored; the
                 // click sound plays either way.
-                if (flag)
+                if ((bool)o)
                 {
                     GameMgr.Instance.SetCamera();
                 }

@@ -13,7 +13,6 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
         switch (ve)
         {
             case ViewEvent.LoadScene:
-                bool isMainMenu = (bool)o;
                 // Time and audio are restored before leaving, because pause set the time scale and
                 // disabled every AudioSource.
                 Time.timeScale = 1;
@@ -26,7 +25,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 // The player car's engine sound is silenced so it does not play during the scene
                 // change.
                 GameMgr.Instance.playerCarControll.engineSoundOn.enabled = false;
-                LoadScene(isMainMenu);
+                LoadScene((bool)o);
                 break;
             //继续游戏
             case ViewEvent.Resume:
@@ -41,13 +40,11 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 ViewComponent.UpdateBulr(SetManager.Instance.Blur ? "On" : "Off");
                 break;
             case ViewEvent.CameraChange:
-                int cameraType = (int)o;
-                SetManager.Instance.CameraType = cameraType;
+                SetManager.Instance.CameraType = (int)o;
                 SetCamera();
                 break;
             case ViewEvent.ControlChange:
-                int controlType = (int)o;
-                SetManager.Instance.ControlType = controlType;
+                SetManager.Instance.ControlType = (int)o;
                 SetController();
 
                 break;
@@ -55,12 +52,10 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 ViewComponent.ShowSet(SetManager.Instance.MusicVolume, SetManager.Instance.SoundVolume);
                 break;
             case ViewEvent.SoundVolueChange:
-                float s = (float)o;
-                SetManager.Instance.SoundVolume = s;
+                SetManager.Instance.SoundVolume = (float)o;
                 break;
             case ViewEvent.MusicVolueChange:
-                float m = (float)o;
-                SetManager.Instance.MusicVolume = m;
+                SetManager.Instance.MusicVolume = (float)o;
                 break;
             case ViewEvent.Game1:
                 GameManager.OpenDownload("com.example.game1");

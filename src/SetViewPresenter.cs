@@ -33,20 +33,16 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
                 ViewComponent.UpdateBulr(SetManager.Instance.Blur ? "On" : "Off");
                 break;
             case ViewEvent.CameraChange:
-                int cameraType = (int)o;
-                SetManager.Instance.CameraType = cameraType;
+                SetManager.Instance.CameraType = (int)o;
                 break;
             case ViewEvent.ControlChange:
-                int controlType = (int)o;
-                SetManager.Instance.ControlType = controlType;
+                SetManager.Instance.ControlType = (int)o;
                 break;
              case ViewEvent.MusicVolueChange:
-                float musicVolume = (float)o;
-                SetManager.Instance.MusicVolume = musicVolume;
+                SetManager.Instance.MusicVolume = (float)o;
                 break;
             case ViewEvent.SoundVolueChange:
-                float soundVolume = (float)o;
-                SetManager.Instance.SoundVolume = soundVolume;
+                SetManager.Instance.SoundVolume = (float)o;
                 break;
         }
     }
