@@ -50,7 +50,7 @@ public static class Scenes
             + " !imgBonus{bonus:Bonus{txtBonus} txtTickets btnBonusStart btnBonusBack}}}"
             + " Map:MapView{!ui{txtPlayerCoins txtPlayerTickets txtPlayerStars btnBack btnGetFreeCoins btnGetFreeTicket"
             + " imgSelectLevel{" + levels + "}"
-            + " !imgSelectMap{mapContent{!mapPrefab:Button:MapSelelct{img:Image mapName:Text modeName:Text stars:Image stars:Image"
+            + " !imgSelectMap{mapContent{!mapPrefab:Button:MapSelect{img:Image mapName:Text modeName:Text stars:Image stars:Image"
             + " stars:Image !lock{txtNeedStar}}} txtMode txtLimitCar txtBestTime txtMapStar btnStart} !Load{txtLoad}}}"
             + " Set:SetView{!ui{btnClose btnSound{txtSound} btnBlur{txtBlur} dropCamera dropControl musicSlider soundSlider}}"
             + " Share:ShareView{!ui{btnGame1 btnGame2 imgYesNo{btnYes btnNo}}}"
@@ -68,7 +68,7 @@ public static class Scenes
         {
             Find<Image>("btnColor" + i).color = new Color(i / 10f, 1 - i / 10f, 0.5f);
         }
-        foreach (Image star in Find<MapSelelct>("mapPrefab").stars)
+        foreach (Image star in Find<MapSelect>("mapPrefab").stars)
         {
             star.color = Color.black;
         }

@@ -9,10 +9,10 @@ public class MapView : ViewMono
     /// <summary>
     /// Inactive template that each map entry is copied from.
     /// </summary>
-    public MapSelelct mapPrefab;
+    public MapSelect mapPrefab;
     public Transform mapContent;
 
-    private List<MapSelelct> maps = new List<MapSelelct>();
+    private List<MapSelect> maps = new List<MapSelect>();
 
     protected override void Awake()
     {
@@ -86,7 +86,7 @@ public class MapView : ViewMono
         ImgDict["imgSelectMap"].gameObject.SetActive(true);
         ImgDict["imgSelectLevel"].gameObject.SetActive(false);
 
-        foreach (MapSelelct old in maps)
+        foreach (MapSelect old in maps)
         {
             Destroy(old.gameObject);
         }
@@ -94,7 +94,7 @@ public class MapView : ViewMono
 
         foreach (MapArgs args in list)
         {
-            MapSelelct entry = Instantiate(mapPrefab);
+            MapSelect entry = Instantiate(mapPrefab);
             entry.transform.SetParent(mapContent, false);
             entry.name = "btnMap" + args.id;
             entry.gameObject.SetActive(true);

@@ -127,8 +127,8 @@ public class ScreenTests : GameTest
         MapManager.Instance.mapList[0].StarNum = 2;
         Host.Start();
         Click("btnNext", "btnLevel0");
-        MapSelelct open = Host.OnScreen("btnMap0").GetComponent<MapSelelct>();
-        MapSelelct locked = Host.OnScreen("btnMap1").GetComponent<MapSelelct>();
+        MapSelect open = Host.OnScreen("btnMap0").GetComponent<MapSelect>();
+        MapSelect locked = Host.OnScreen("btnMap1").GetComponent<MapSelect>();
         Assert.Equal(new[] { "Map 1", "Classics", "Map 2", "LimitTime" }, new[] { open.mapName.text, open.modeName.text, locked.mapName.text, locked.modeName.text });
         Assert.Equal(new[] { Color.white, Color.white, Color.black }, Array.ConvertAll(open.stars, star => star.color));
         Assert.False(open.txtNeedStar.transform.parent.gameObject.activeSelf);

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// One entry on the map screen; Init must run before the button is clicked, since OnBtnClick
 /// reports the id stored there.
 /// </summary>
-public class MapSelelct:MonoBehaviour
+public class MapSelect:MonoBehaviour
 {
 	public Action<int> Click;//Map点击事件
 	private int   id;//地图编号
