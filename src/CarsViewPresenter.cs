@@ -424,13 +424,13 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
     /// </summary>
     public void UpdateSignTime()
     {
-        DateTime m = DateTime.Now;
-        PlayerManager.Instance.player.Year = m.Year;
-        PlayerManager.Instance.player.Month = m.Month;
-        PlayerManager.Instance.player.Day = m.Day;
-        PlayerManager.Instance.player.Hour = m.Hour;
-        PlayerManager.Instance.player.Minute = m.Minute;
-        PlayerManager.Instance.player.Second = m.Second;
+        DateTime now = DateTime.Now;
+        PlayerManager.Instance.player.Year = now.Year;
+        PlayerManager.Instance.player.Month = now.Month;
+        PlayerManager.Instance.player.Day = now.Day;
+        PlayerManager.Instance.player.Hour = now.Hour;
+        PlayerManager.Instance.player.Minute = now.Minute;
+        PlayerManager.Instance.player.Second = now.Second;
     }
 
     public void GetSignAward(int day)

@@ -71,9 +71,9 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
         SoundManager.Instance.PlayAudio("click");
     }
 
-    private void LoadScene(bool b)
+    private void LoadScene(bool isMainMenu)
     {
-        if (b)
+        if (isMainMenu)
         {
             GameManager.ExitMenu();
             SceneManager.LoadScene("Garage");
@@ -146,9 +146,9 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
     /// The overload with an int argument sends the mode to InputSystem: 0 is tilt, 1 is buttons, 2
     /// is the wheel.
     /// </summary>
-    private void SetController(int ty)
+    private void SetController(int type)
     {
-        InputSystem.inputSystem.SwitchController(ty);
+        InputSystem.inputSystem.SwitchController(type);
     }
     /// <summary>
     /// 设置水平控制模式
