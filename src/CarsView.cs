@@ -137,7 +137,7 @@ public class CarsView:ViewMono {
 				// Drops the buy button 200 units below its resting spot, then animates it back up
 				// over 0.3 seconds.
 				btnBuyCarRct.localPosition = new Vector3(btnBuyCarPos.x, btnBuyCarPos.y - 200,btnBuyCarPos.z);
-				UIAnimation.Instance.TransfromPosition(btnBuyCarRct, btnBuyCarRct.localPosition, btnBuyCarPos, 0.3f, 0f);
+				UIAnimation.Instance.TransformPosition(btnBuyCarRct, btnBuyCarRct.localPosition, btnBuyCarPos, 0.3f, 0f);
 
 
 

@@ -101,7 +101,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 GameManager.ShowAchievementsRequested(PlayerManager.Instance.Star);
                 break;
             case ViewEvent.Set:
-                ViewPresenterMono<SetViewPresenter, SetView>.Instance.ShowSeting();
+                ViewPresenterMono<SetViewPresenter, SetView>.Instance.ShowSetting();
                 break;
             case ViewEvent.Game2:
                 GameManager.OpenDownload("com.example.game2");

@@ -10,7 +10,7 @@ public static class GameData
     public static int[] acc = { 500, 1000, 2000, 4000 };
 
     // Stars needed to open each category: Amateur, Urban, Club, Professional, Classic.
-    public static int[] unLcokedStars = { 0, 6, 12, 18, 24 };
+    public static int[] unLockedStars = { 0, 6, 12, 18, 24 };
 
     // One car per class; the row is the car id and (CarLevel)id its class.
     public static string[] carNames = { "Rookie", "Street", "Sport", "Super" };

@@ -88,17 +88,17 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
             professionAllStar = MapManager.Instance.Professional.Count * 3,
             classicAllStar = MapManager.Instance.Classic.Count * 3,
             //游戏种类是否锁定
-            amaLocked = PlayerManager.Instance.player.AmaterueLocked,
+            amaLocked = PlayerManager.Instance.player.AmateurLocked,
             urbanLocked = PlayerManager.Instance.player.UrbanLocked,
             clubLocked = PlayerManager.Instance.player.ClubLocked,
             profeLocked = PlayerManager.Instance.player.ProfessionalLocked,
             classicLocked = PlayerManager.Instance.player.ClassicLocked,
             //解锁游戏所需要的星数
-            amaLockedStar = GameData.unLcokedStars[0],
-            urbLockedStar = GameData.unLcokedStars[1],
-            clubLockedStar = GameData.unLcokedStars[2],
-            profeLockedStar = GameData.unLcokedStars[3],
-            claLockedStar = GameData.unLcokedStars[4]
+            amaLockedStar = GameData.unLockedStars[0],
+            urbLockedStar = GameData.unLockedStars[1],
+            clubLockedStar = GameData.unLockedStars[2],
+            profeLockedStar = GameData.unLockedStars[3],
+            claLockedStar = GameData.unLockedStars[4]
         };
         ViewComponent.ShowSelectGameLevel(sgla);
     }

@@ -50,7 +50,7 @@ public class MenuViewPresenter : ViewPresenterMono<MenuViewPresenter, MenuView>
                 GameManager.ShowAchievementsRequested(PlayerManager.Instance.Star);
                 break;
             case ViewEvent.Set:
-                ViewPresenterMono<SetViewPresenter, SetView>.Instance.ShowSeting();
+                ViewPresenterMono<SetViewPresenter, SetView>.Instance.ShowSetting();
                 break;
             case ViewEvent.FreeCoins:
                 GameMgr.gt = AdGetType.Coins;

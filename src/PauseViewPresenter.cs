@@ -37,7 +37,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 break;
             case ViewEvent.Blur:
                 SetManager.Instance.Blur = !SetManager.Instance.Blur;
-                ViewComponent.UpdateBulr(SetManager.Instance.Blur ? "On" : "Off");
+                ViewComponent.UpdateBlur(SetManager.Instance.Blur ? "On" : "Off");
                 break;
             case ViewEvent.CameraChange:
                 SetManager.Instance.CameraType = (int)o;
@@ -139,7 +139,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
     private void SetBlurAndSound()
     {
         ViewComponent.UpdateSound(SetManager.Instance.SoundMute ? "Off" : "On");
-        ViewComponent.UpdateBulr(SetManager.Instance.Blur ? "On" : "Off");
+        ViewComponent.UpdateBlur(SetManager.Instance.Blur ? "On" : "Off");
     }
 
     /// <summary>

@@ -59,7 +59,8 @@ public class Player
     public int Second { get { return PlayerPrefs.GetInt("Second", 0); } set { PlayerPrefs.SetInt("Second", value); } }
     public int SignDay { get { return PlayerPrefs.GetInt("SignDay", 0); } set { PlayerPrefs.SetInt("SignDay", value); } }
 
-    public bool AmaterueLocked { get { return PlayerPrefs.GetInt("AmaterueLocked", 0) == 1; } set { PlayerPrefs.SetInt("AmaterueLocked", value ? 1 : 0); } }
+    // The saved key keeps its first spelling, so existing saves still read.
+    public bool AmateurLocked { get { return PlayerPrefs.GetInt("AmaterueLocked", 0) == 1; } set { PlayerPrefs.SetInt("AmaterueLocked", value ? 1 : 0); } }
     public bool UrbanLocked { get { return PlayerPrefs.GetInt("UrbanLocked", 1) == 1; } set { PlayerPrefs.SetInt("UrbanLocked", value ? 1 : 0); } }
     public bool ClubLocked { get { return PlayerPrefs.GetInt("ClubLocked", 1) == 1; } set { PlayerPrefs.SetInt("ClubLocked", value ? 1 : 0); } }
     public bool ProfessionalLocked { get { return PlayerPrefs.GetInt("ProfessionalLocked", 1) == 1; } set { PlayerPrefs.SetInt("ProfessionalLocked", value ? 1 : 0); } }

@@ -30,7 +30,7 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
                 break;
             case ViewEvent.Blur:
                 SetManager.Instance.Blur = !SetManager.Instance.Blur;
-                ViewComponent.UpdateBulr(SetManager.Instance.Blur ? "On" : "Off");
+                ViewComponent.UpdateBlur(SetManager.Instance.Blur ? "On" : "Off");
                 break;
             case ViewEvent.CameraChange:
                 SetManager.Instance.CameraType = (int)o;
@@ -52,11 +52,11 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
     /// as dropdown indexes. Setting a Unity UI dropdown or slider value raises its onValueChanged
     /// whenever the value differs.
     /// </summary>
-    public void ShowSeting()
+    public void ShowSetting()
     {
         ViewComponent.ShowSetWindow();
         ViewComponent.UpdateSound(SetManager.Instance.SoundMute ? "Off" : "On");
-        ViewComponent.UpdateBulr(SetManager.Instance.Blur ? "On" : "Off");
+        ViewComponent.UpdateBlur(SetManager.Instance.Blur ? "On" : "Off");
         ViewComponent.dropCamera.value = SetManager.Instance.CameraType;
         ViewComponent.dropControl.value = SetManager.Instance.ControlType;
         ViewComponent.musicSlider.value = SetManager.Instance.MusicVolume;

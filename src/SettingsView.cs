@@ -38,7 +38,7 @@ public class SettingsView : ViewMono
         TextDict["txtSound"].text = label;
     }
 
-    public void UpdateBulr(string label)
+    public void UpdateBlur(string label)
     {
         TextDict["txtBlur"].text = label;
     }

@@ -15,7 +15,7 @@ public class UIAnimation : MonoBehaviour
         Instance = this;
     }
 
-    public void TransfromPosition(RectTransform rect, Vector3 from, Vector3 to, float seconds, float delay)
+    public void TransformPosition(RectTransform rect, Vector3 from, Vector3 to, float seconds, float delay)
     {
         StartCoroutine(MovePosition(rect, from, to, seconds, delay));
     }
@@ -46,7 +46,7 @@ public class UIAnimation : MonoBehaviour
             tipPosition = rect.localPosition;
             tipPositionKept = true;
         }
-        TransfromPosition(rect, new Vector3(tipPosition.x, tipPosition.y - 100, tipPosition.z), tipPosition, 0.3f, 0f);
+        TransformPosition(rect, new Vector3(tipPosition.x, tipPosition.y - 100, tipPosition.z), tipPosition, 0.3f, 0f);
         tipCount++;
         StartCoroutine(HideTip(ui, tipCount));
     }
