@@ -521,7 +521,7 @@ public class CarsView:ViewMono {
     /// num is the count of rewards already claimed; slots below num show as claimed, the rest show
     /// their countdown text.
     /// </summary>
-    public void ShowSign(int num,bool b,DateTime last) {
+    public void ShowSign(int num,bool dayPassed,DateTime last) {
         CarPos.gameObject.SetActive(false);
         ImgDict["imgSign"].gameObject.SetActive(true);
         // Only slots 0 to 3 are reset here, although a btnSign4 case is handled.

@@ -486,7 +486,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
 
     /// <summary>
     /// Returns true when a new month or year has begun since the last sign-in, or, on a later day
-    /// of the same month, a full 24 hours have passed: l + r counts the hours from the last
+    /// of the same month, a full 24 hours have passed: hours counts the hours from the last
     /// sign-in's hour to now, and at exactly 24 the minute and second decide.
     /// </summary>
     public bool CheckTime()
@@ -504,13 +504,12 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
         }
         if (currentTime.Day > PlayerManager.Instance.player.Day)
         {
-            int l = 24 * (currentTime.Day - PlayerManager.Instance.player.Day) - PlayerManager.Instance.player.Hour;
-            int r = currentTime.Hour;
-            if (l + r > 24)
+            int hours = 24 * (currentTime.Day - PlayerManager.Instance.player.Day) - PlayerManager.Instance.player.Hour + currentTime.Hour;
+            if (hours > 24)
             {
                 return true;
             }
-            else if (l + r == 24)
+            else if (hours == 24)
             {
                 if (currentTime.Minute > PlayerManager.Instance.player.Minute)
                 {
